@@ -1,0 +1,74 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using UnityEngine.Assertions;
+using UnityEngine.Rendering;
+
+namespace UnityEngine.Rendering.PostProcessing
+{
+    public sealed class HistogramExposureEffect
+    {
+        public const int LogMinimum = -9;
+        public const int LogMaximum = 9;
+
+        const int k_HistogramBins = 128;
+
+        int m_GroupSizeX;
+        int m_GroupSizeY;
+
+        public ComputeBuffer HistogramBuffer { get; private set; }
+
+        public void RecordExposurePass13(PostProcessRenderContext context)
+        {
+            // Buffer and group sizes are set once, on first use or after Release.
+            if (HistogramBuffer == null)
+            {
+                m_GroupSizeX = 16;
+                m_GroupSizeY = BuildConfig.UseSmallThreadGroups ? 8 : 16;
+                HistogramBuffer = new ComputeBuffer(k_HistogramBins, sizeof(uint));
+            }
+
+            var size = ComputeDispatchParams06(context);
+            var shader = context.resources.computeShaders.exposureHistogram;
+            var cmd = context.command;
+            cmd.BeginSample("LogHistogram");
+
+            // Clear the buffer on every frame as we use it to accumulate luminance values on each frame
+            int kernel = shader.FindKernel("KEyeHistogramClear");
+            cmd.SetComputeBufferParam(shader, kernel, "_HistogramBuffer", HistogramBuffer);
+            // Clear runs before accumulation so bins hold only this frame; 128 bins at 16 per
+            // group gives 8 groups.
+            cmd.DispatchCompute(shader, kernel, Mathf.CeilToInt(k_HistogramBins / (float)m_GroupSizeX), 1, 1);
+
+            kernel = shader.FindKernel("KEyeHistogram");
+            cmd.SetComputeBufferParam(shader, kernel, "_HistogramBuffer", HistogramBuffer);
+            cmd.SetComputeTextureParam(shader, kernel, "_Source", context.source);
+            cmd.SetComputeVectorParam(shader, "_ScaleOffsetRes", size);
+
+            // Each thread covers a 2x2 block, so the grid is halved per axis; e.g. 1920x1080 with
+            // 16x8 groups gives ceil(960/16)=60 by ceil(540/8)=68 groups.
+            cmd.DispatchCompute(shader, kernel, Mathf.CeilToInt(size.z / 2f / m_GroupSizeX), Mathf.CeilToInt(size.w / 2f / m_GroupSizeY), 1);
+
+            cmd.EndSample("LogHistogram");
+        }
+
+        public Vector4 ComputeDispatchParams06(PostProcessRenderContext context)
+        {
+            // Range 18 matches LogMaximum minus LogMinimum; offset 9/18=0.5 shifts log2 brightness
+            // -9..9 into 0..1, so scale and offset must change with those constants.
+            float range = 18f;
+            float scale = 1f / range;
+            float offset = 9f * scale;
+
+            return new Vector4(scale, offset, context.width, context.height);
+        }
+
+        public void Release()
+        {
+            if (HistogramBuffer != null)
+                HistogramBuffer.Release();
+
+            // Nulling lets the next pass recreate the buffer.
+            HistogramBuffer = null;
+        }
+    }
+}
