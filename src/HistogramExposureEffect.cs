@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using UnityEngine.Assertions;
 using UnityEngine.Rendering;
 
 namespace UnityEngine.Rendering.PostProcessing

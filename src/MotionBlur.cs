@@ -3,7 +3,7 @@ using System;
 namespace UnityEngine.Rendering.PostProcessing
 {
     [Serializable]
-    [PostProcess(typeof(BlurRenderer), "Unity/Motion Blur", false)]
+    [EffectMenu(typeof(BlurRenderer), "Unity/Motion Blur", false)]
     public sealed class MotionBlur : PostProcessEffectSettings
     {
         /// <summary>

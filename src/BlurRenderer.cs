@@ -1,0 +1,14 @@
+namespace UnityEngine.Rendering.PostProcessing
+{
+    public sealed class BlurRenderer : EffectRendererBase<MotionBlur>
+    {
+        public override void Render(PostProcessRenderContext context)
+        {
+            var sheet = context.uberSheet;
+            sheet.EnableKeyword("MOTION_BLUR");
+            // The shutter angle reaches the shader as a fraction of a full turn, so 270 gives 0.75.
+            sheet.properties.SetFloat(ShaderIds.MotionBlurShutter, ChromaticAberrationSettings.shutterAngle.value / 360f);
+            sheet.properties.SetFloat(ShaderIds.MotionBlurSampleCount, ChromaticAberrationSettings.sampleCount.value);
+        }
+    }
+}
