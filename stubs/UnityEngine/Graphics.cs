@@ -37,11 +37,9 @@ namespace UnityEngine
         {
             this.width = width;
             this.height = height;
-            this.depth = depth;
             this.format = format;
         }
 
-        public int depth { get; private set; }
         public RenderTextureFormat format { get; private set; }
 
         /// <summary>
@@ -146,7 +144,6 @@ namespace UnityEngine
         public Material(Shader shader)
         {
             this.shader = shader;
-            name = shader.name;
         }
 
         public Shader shader { get; private set; }

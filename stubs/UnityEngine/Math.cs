@@ -147,11 +147,6 @@ namespace UnityEngine
             m_Keys = keys;
         }
 
-        public int length
-        {
-            get { return m_Keys.Length; }
-        }
-
         public float Evaluate(float time)
         {
             if (m_Keys.Length == 0)

@@ -69,7 +69,7 @@ namespace UnityEngine.Rendering
 
         void Record(string command, params object[] arguments)
         {
-            commands.Add(command + " " + string.Join(" ", arguments.Select(MaterialPropertyBlock.Describe)));
+            commands.Add((command + " " + string.Join(" ", arguments.Select(MaterialPropertyBlock.Describe))).TrimEnd());
         }
 
         public void Clear()
