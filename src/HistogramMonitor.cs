@@ -64,7 +64,7 @@ namespace UnityEngine.Rendering.PostProcessing
             // Display
             var sheet = context.propertySheets.Get(context.resources.shaders.gammaHistogram);
             sheet.properties.SetVector(ShaderIds.Size, new Vector4(width, height, 0f, 0f));
-            sheet.properties.SetBuffer(ShaderIds.Albedo, m_Data);
+            sheet.properties.SetBuffer(ShaderIds.HistogramBuffer, m_Data);
             BuildConfig.BlitFullscreenTriangle(cmd, BuiltinRenderTextureType.None, m_Output, sheet, 0, false);
             cmd.EndSample("GammaHistogram");
         }

@@ -9,7 +9,6 @@ namespace UnityEngine.Rendering.PostProcessing
         internal static readonly int SourceCopy = Shader.PropertyToID("_SourceCopy");
         internal static readonly int HalfResFinalCopy = Shader.PropertyToID("_HalfResFinalCopy");
         internal static readonly int Size = Shader.PropertyToID("_Size");
-        internal static readonly int Albedo = Shader.PropertyToID("_Albedo");
         internal static readonly int Params = Shader.PropertyToID("_Params");
         internal static readonly int ScaleOffsetRes = Shader.PropertyToID("_ScaleOffsetRes");
         internal static readonly int HistogramBuffer = Shader.PropertyToID("_HistogramBuffer");

@@ -25,7 +25,7 @@ namespace PostProcessing.Tests
                 "DispatchCompute GammaHistogram KHistogramGather 60 34 1",
                 "SetGlobalTexture _MainTex None",
                 "SetRenderTarget HistogramMonitor",
-                "DrawProcedural GammaHistogram 0 Triangles 3 1 [] _Size=(512, 256, 0, 0) _Albedo=ComputeBuffer(256x4)",
+                "DrawProcedural GammaHistogram 0 Triangles 3 1 [] _Size=(512, 256, 0, 0) _HistogramBuffer=ComputeBuffer(256x4)",
                 "EndSample GammaHistogram",
                 "ReleaseTemporaryRT _HalfResFinalCopy"
             }, commands.Skip(copy + 4).Take(10));
