@@ -48,13 +48,7 @@ namespace UnityEngine.Rendering.PostProcessing
 
             if (debugOverlayActive)
             {
-                if (debugOverlayTarget == null || debugOverlayTarget.width != context.width || debugOverlayTarget.height != context.height)
-                {
-                    if (debugOverlayTarget != null)
-                        debugOverlayTarget.Release();
-                    debugOverlayTarget = new RenderTexture(context.width, context.height, 0, context.sourceFormat) { name = "DebugOverlay" };
-                }
-
+                debugOverlayTarget = PostProcessMonitorBase.CheckTarget(debugOverlayTarget, context.width, context.height, context.sourceFormat, "DebugOverlay");
                 var sheet = context.propertySheets.Get(context.resources.shaders.debugOverlays);
                 BuildConfig.BlitFullscreenTriangle(cmd, BuiltinRenderTextureType.None, debugOverlayTarget, sheet, (int)m_Overlay - 1, false);
             }

@@ -30,13 +30,22 @@ namespace UnityEngine.Rendering.PostProcessing
         /// </summary>
         protected void CheckOutput(int width, int height)
         {
-            if (m_Output != null && m_Output.width == width && m_Output.height == height)
-                return;
+            m_Output = CheckTarget(m_Output, width, height, RenderTextureFormat.ARGB32, GetType().Name);
+        }
 
-            if (m_Output != null)
-                m_Output.Release();
+        /// <summary>
+        /// Gives back <paramref name="target"/>, or a new texture in its place when it is missing
+        /// or of another size.
+        /// </summary>
+        internal static RenderTexture CheckTarget(RenderTexture target, int width, int height, RenderTextureFormat format, string name)
+        {
+            if (target != null && target.width == width && target.height == height)
+                return target;
 
-            m_Output = new RenderTexture(width, height, 0, RenderTextureFormat.ARGB32) { name = GetType().Name };
+            if (target != null)
+                target.Release();
+
+            return new RenderTexture(width, height, 0, format) { name = name };
         }
 
         protected void InitMonitorSize(int width, int height)
