@@ -7,7 +7,7 @@ namespace UnityEngine.Rendering.PostProcessing
     /// without knowing its value type.
     /// </summary>
     [Serializable]
-    public abstract class IBFHJBMNINN
+    public abstract class ParameterOverride
     {
     }
 
@@ -15,7 +15,7 @@ namespace UnityEngine.Rendering.PostProcessing
     /// A parameter of an effect's settings, holding a value of type <typeparamref name="T"/>.
     /// </summary>
     [Serializable]
-    public class ParameterOverride<T> : IBFHJBMNINN
+    public class ParameterOverride<T> : ParameterOverride
     {
         /// <summary>
         /// The value stored in this parameter.
@@ -49,12 +49,12 @@ namespace UnityEngine.Rendering.PostProcessing
         /// <summary>
         /// Takes the value of the given parameter, which holds the same type.
         /// </summary>
-        internal virtual void ApplyFrameOverride(IBFHJBMNINN parameter)
+        internal virtual void ApplyFrameOverride(ParameterOverride parameter)
         {
             value = ((ParameterOverride<T>)parameter).value;
         }
 
-        internal virtual void SyncFrameCore(IBFHJBMNINN parameter)
+        internal virtual void SyncFrameCore(ParameterOverride parameter)
         {
             ApplyFrameOverride(parameter);
         }

@@ -34,7 +34,7 @@ namespace UnityEngine.Rendering.PostProcessing
         /// Samples the curve for <paramref name="frame"/>; a second call for the frame it last
         /// sampled does nothing.
         /// </summary>
-        public void ANCNFEAIJDJ(int frame)
+        public void Cache(int frame)
         {
             if (frame == m_FrameCount)
                 return;
@@ -43,86 +43,6 @@ namespace UnityEngine.Rendering.PostProcessing
                 cachedData[i] = curve.Evaluate(i / (float)(k_Precision - 1));
 
             m_FrameCount = frame;
-        }
-
-        public void LFNFDAIBDNH(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void EMBLIKDNFEH(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void JDKKBGDGJPK(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void ALFMCPHNANL(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void FMCMBMFEMJI(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void BPCKLAPOKGL(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void MHLPBIGAMGI(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void OPAGBNLKLHI(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void POOIJBONDGA(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void NBLEGOCELNO(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void GEFIAMMBJKD(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void JMHIHNLBMOK(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void HJAFEJEEMIA(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void MKGBLNJDDCC(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void DAJAODDDIMI(int frame)
-        {
-            ANCNFEAIJDJ(frame);
-        }
-
-        public void CHNIMJAKKAP(int frame)
-        {
-            ANCNFEAIJDJ(frame);
         }
     }
 }

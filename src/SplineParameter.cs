@@ -12,22 +12,22 @@ namespace UnityEngine.Rendering.PostProcessing
         /// Runs the base frame override first, then refreshes the stored curve for the current
         /// rendered frame. When no curve is stored, only the base step runs.
         /// </summary>
-        internal void SyncFrameAnchor(IBFHJBMNINN context)
+        internal void SyncFrameAnchor(ParameterOverride parameter)
         {
             // The base step always runs, whether or not a curve is stored.
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ANCNFEAIJDJ(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
-        internal void SyncFrameTimer(IBFHJBMNINN context)
+        internal void SyncFrameTimer(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.LFNFDAIBDNH(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         /// <summary>
@@ -39,15 +39,15 @@ namespace UnityEngine.Rendering.PostProcessing
             if (value != null)
             {
                 // The argument is computed at compile time, so every call passes -11.
-                value.EMBLIKDNFEH(48 * 3 - 155);
+                value.Cache(48 * 3 - 155);
             }
         }
-        internal void SyncFrameCounter(IBFHJBMNINN context)
+        internal void SyncFrameCounter(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.JDKKBGDGJPK(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         /// <summary>
@@ -69,16 +69,16 @@ namespace UnityEngine.Rendering.PostProcessing
             // The frame count is read once so that both curves are refreshed with the same number,
             // even if the count changes between calls.
             int frame = Time.renderedFrameCount;
-            from.ALFMCPHNANL(frame);
-            to.EMBLIKDNFEH(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
 
-        internal void SyncFrameCursor(IBFHJBMNINN context)
+        internal void SyncFrameCursor(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ANCNFEAIJDJ(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         /// <summary>
@@ -88,7 +88,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.FMCMBMFEMJI(13 * 20 - 65);
+                value.Cache(13 * 20 - 65);
             }
         }
         public void BlendSplineBeta(Spline from, Spline to, float t)
@@ -100,8 +100,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.LFNFDAIBDNH(frame);
-            to.BPCKLAPOKGL(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         /// <summary>
         /// 29 * 3 - 187 = 87 - 187 = -100, so a negative frame number is passed.
@@ -110,7 +110,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.MHLPBIGAMGI(29 * 3 - 187);
+                value.Cache(29 * 3 - 187);
             }
         }
 
@@ -121,15 +121,15 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.OPAGBNLKLHI(54 + 33);
+                value.Cache(54 + 33);
             }
         }
-        internal void SyncFrameMarker(IBFHJBMNINN context)
+        internal void SyncFrameMarker(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.OPAGBNLKLHI(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -140,15 +140,15 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.EMBLIKDNFEH(37 + 45);
+                value.Cache(37 + 45);
             }
         }
-        internal void SyncFrameGate(IBFHJBMNINN context)
+        internal void SyncFrameGate(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ANCNFEAIJDJ(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         /// <summary>
@@ -164,24 +164,24 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.POOIJBONDGA(frame);
-            to.NBLEGOCELNO(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
-        internal void SyncFrameHold(IBFHJBMNINN context)
+        internal void SyncFrameHold(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.NBLEGOCELNO(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
-        internal void SyncFrameIndex(IBFHJBMNINN context)
+        internal void SyncFrameIndex(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.NBLEGOCELNO(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         /// <summary>
@@ -201,8 +201,8 @@ namespace UnityEngine.Rendering.PostProcessing
             // Both inputs are refreshed before the loop so that cachedData is read after the frame
             // update.
             int frame = Time.renderedFrameCount;
-            from.POOIJBONDGA(frame);
-            to.GEFIAMMBJKD(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // Writes indices 0 to 131. Entries from 132 on keep whatever they held before.
             for (int i = 0; i < 132; i++)
@@ -214,12 +214,12 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFrameJoin(IBFHJBMNINN context)
+        internal void SyncFrameJoin(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.BPCKLAPOKGL(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineEpsilon(Spline from, Spline to, float t)
@@ -231,8 +231,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.BPCKLAPOKGL(frame);
-            to.JMHIHNLBMOK(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         public void BlendSplineZeta(Spline from, Spline to, float t)
         {
@@ -243,8 +243,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.GEFIAMMBJKD(frame);
-            to.GEFIAMMBJKD(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         /// <summary>
         /// Interpolates between two <see cref="Spline"/> curves.
@@ -261,8 +261,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.NBLEGOCELNO(frame);
-            to.EMBLIKDNFEH(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // Covers indices 0 to 180.
             for (int i = 0; i < 181; i++)
@@ -287,8 +287,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.HJAFEJEEMIA(frame);
-            to.MKGBLNJDDCC(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // Covers indices 0 to 125.
             for (int i = 0; i < 126; i++)
@@ -307,8 +307,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.FMCMBMFEMJI(frame);
-            to.OPAGBNLKLHI(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         /// <summary>
         /// Interpolates between two <see cref="Spline"/> curves.
@@ -325,8 +325,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.LFNFDAIBDNH(frame);
-            to.DAJAODDDIMI(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // Covers indices 0 to 155.
             for (int i = 0; i < 156; i++)
@@ -336,12 +336,12 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFrameLatch(IBFHJBMNINN context)
+        internal void SyncFrameLatch(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ANCNFEAIJDJ(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -352,7 +352,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.DAJAODDDIMI(-193);
+                value.Cache(-193);
             }
         }
 
@@ -360,7 +360,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.MHLPBIGAMGI(149);
+                value.Cache(149);
             }
         }
         public void BlendSplineNu(Spline from, Spline to, float t)
@@ -372,15 +372,15 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.ANCNFEAIJDJ(frame);
-            to.GEFIAMMBJKD(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
-        internal void SyncFrameOmega(IBFHJBMNINN context)
+        internal void SyncFrameOmega(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ALFMCPHNANL(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineXi(Spline from, Spline to, float t)
@@ -392,16 +392,16 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.JMHIHNLBMOK(frame);
-            to.POOIJBONDGA(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
 
-        internal void SyncFramePi(IBFHJBMNINN context)
+        internal void SyncFramePi(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.NBLEGOCELNO(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineOmicron(Spline from, Spline to, float t)
@@ -413,15 +413,15 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.OPAGBNLKLHI(frame);
-            to.GEFIAMMBJKD(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
-        internal void SyncFrameRho(IBFHJBMNINN context)
+        internal void SyncFrameRho(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ANCNFEAIJDJ(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineSigma(Spline from, Spline to, float t)
@@ -433,8 +433,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.HJAFEJEEMIA(frame);
-            to.JMHIHNLBMOK(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         /// <summary>
         /// A literal negative frame number, -192, is passed.
@@ -443,7 +443,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.GEFIAMMBJKD(-192);
+                value.Cache(-192);
             }
         }
         /// <summary>
@@ -461,8 +461,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.JDKKBGDGJPK(frame);
-            to.OPAGBNLKLHI(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // The bounds evaluate to 1 * 18 - 18 = 0 and 11 * 18 - 180 = 198 - 180 = 18, so
             // indices 0 to 17 are written.
@@ -473,12 +473,12 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFramePhi(IBFHJBMNINN context)
+        internal void SyncFramePhi(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.GEFIAMMBJKD(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -486,7 +486,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.LFNFDAIBDNH(-39);
+                value.Cache(-39);
             }
         }
 
@@ -494,15 +494,15 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.ALFMCPHNANL(-57);
+                value.Cache(-57);
             }
         }
-        internal void SyncFrameOmegaTwo(IBFHJBMNINN context)
+        internal void SyncFrameOmegaTwo(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.JMHIHNLBMOK(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineRhoTwo(Spline from, Spline to, float t)
@@ -514,8 +514,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.EMBLIKDNFEH(frame);
-            to.FMCMBMFEMJI(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         /// <summary>
         /// Interpolates between two <see cref="Spline"/> curves.
@@ -532,8 +532,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.ALFMCPHNANL(frame);
-            to.EMBLIKDNFEH(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // The bounds are 1 - 1 = 0 and 107 + 40 = 147, so indices 0 to 146 are written.
             for (int i = 1 - 1; i < 107 + 40; i++)
@@ -543,21 +543,21 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFrameSpan(IBFHJBMNINN context)
+        internal void SyncFrameSpan(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.GEFIAMMBJKD(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
-        internal void SyncFrameRun(IBFHJBMNINN context)
+        internal void SyncFrameRun(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ANCNFEAIJDJ(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -568,7 +568,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.OPAGBNLKLHI(19 * 5 - 45);
+                value.Cache(19 * 5 - 45);
             }
         }
 
@@ -576,7 +576,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.OPAGBNLKLHI(-51);
+                value.Cache(-51);
             }
         }
         /// <summary>
@@ -594,8 +594,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.OPAGBNLKLHI(frame);
-            to.OPAGBNLKLHI(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // Writes indices 0 to 127. All three curves need at least 128 cachedData entries, and
             // the stored value must be non-null.
@@ -615,8 +615,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.ALFMCPHNANL(frame);
-            to.ALFMCPHNANL(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         /// <summary>
         /// 11 * 19 - 161 = 209 - 161 = 48, so every call passes frame number 48.
@@ -625,7 +625,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.ALFMCPHNANL(11 * 19 - 161);
+                value.Cache(11 * 19 - 161);
             }
         }
 
@@ -633,15 +633,15 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.NBLEGOCELNO(-69);
+                value.Cache(-69);
             }
         }
-        internal void SyncFrameStep(IBFHJBMNINN context)
+        internal void SyncFrameStep(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.DAJAODDDIMI(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         /// <summary>
@@ -659,8 +659,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.BPCKLAPOKGL(frame);
-            to.LFNFDAIBDNH(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // The start is 13 * 12 - 155 = 156 - 155 = 1 and the end is 129 + 46 = 175. Index 0 is
             // never written and keeps its previous value; indices 1 to 174 are blended.
@@ -686,8 +686,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.JMHIHNLBMOK(frame);
-            to.OPAGBNLKLHI(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // The start is 2 * 34 - 68 = 0, so indices 0 to 147 are written.
             for (int i = 2 * 34 - 68; i < 148; i++)
@@ -697,21 +697,21 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFrameTrack(IBFHJBMNINN context)
+        internal void SyncFrameTrack(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.JMHIHNLBMOK(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
-        internal void SyncFrameSeal(IBFHJBMNINN context)
+        internal void SyncFrameSeal(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.CHNIMJAKKAP(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -719,7 +719,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.HJAFEJEEMIA(154);
+                value.Cache(154);
             }
         }
 
@@ -727,15 +727,15 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.HJAFEJEEMIA(22);
+                value.Cache(22);
             }
         }
-        internal void SyncFrameBuffer(IBFHJBMNINN context)
+        internal void SyncFrameBuffer(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.NBLEGOCELNO(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineCoin(Spline from, Spline to, float t)
@@ -747,15 +747,15 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.GEFIAMMBJKD(frame);
-            to.POOIJBONDGA(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
 
         protected internal void ResetSplineSpark()
         {
             if (value != null)
             {
-                value.HJAFEJEEMIA(-75);
+                value.Cache(-75);
             }
         }
 
@@ -763,12 +763,12 @@ namespace UnityEngine.Rendering.PostProcessing
         /// This overrides the parent member. It still runs the parent step first, and the curve is
         /// only touched when one is stored.
         /// </summary>
-        internal override void ApplyFrameOverride(IBFHJBMNINN context)
+        internal override void ApplyFrameOverride(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.OPAGBNLKLHI(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -781,16 +781,16 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.JDKKBGDGJPK(frame);
-            to.JDKKBGDGJPK(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
 
-        internal void SyncFrameVein(IBFHJBMNINN context)
+        internal void SyncFrameVein(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ANCNFEAIJDJ(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -798,7 +798,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.OPAGBNLKLHI(-27);
+                value.Cache(-27);
             }
         }
 
@@ -809,16 +809,16 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.OPAGBNLKLHI(int.MinValue);
+                value.Cache(int.MinValue);
             }
         }
 
-        internal void SyncFrameRelay(IBFHJBMNINN context)
+        internal void SyncFrameRelay(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.EMBLIKDNFEH(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -831,15 +831,15 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.MHLPBIGAMGI(frame);
-            to.GEFIAMMBJKD(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
-        internal void SyncFrameNode(IBFHJBMNINN context)
+        internal void SyncFrameNode(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.NBLEGOCELNO(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -847,27 +847,27 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.POOIJBONDGA(-45);
+                value.Cache(-45);
             }
         }
-        internal void SyncFrameLink(IBFHJBMNINN context)
+        internal void SyncFrameLink(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.JMHIHNLBMOK(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         /// <summary>
         /// This override calls base.ApplyFrameOverride, not the parent's SyncFrameCore. The
         /// parent's SyncFrameCore step does not run here.
         /// </summary>
-        internal override void SyncFrameCore(IBFHJBMNINN context)
+        internal override void SyncFrameCore(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.EMBLIKDNFEH(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineHub(Spline from, Spline to, float t)
@@ -879,8 +879,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.BPCKLAPOKGL(frame);
-            to.MHLPBIGAMGI(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         /// <summary>
         /// 18 * 7 + 9 = 126 + 9 = 135, so every call passes frame number 135.
@@ -889,16 +889,16 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.JDKKBGDGJPK(18 * 7 + 9);
+                value.Cache(18 * 7 + 9);
             }
         }
 
-        internal void SyncFrameRing(IBFHJBMNINN context)
+        internal void SyncFrameRing(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.HJAFEJEEMIA(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineArc(Spline from, Spline to, float t)
@@ -910,8 +910,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.MKGBLNJDDCC(frame);
-            to.HJAFEJEEMIA(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
         /// <summary>
         /// When both curves are present, this refreshes them and writes nothing to the stored
@@ -926,15 +926,15 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.EMBLIKDNFEH(frame);
-            to.GEFIAMMBJKD(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
-        internal void SyncFrameAxis(IBFHJBMNINN context)
+        internal void SyncFrameAxis(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.BPCKLAPOKGL(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -942,7 +942,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.ANCNFEAIJDJ(-70);
+                value.Cache(-70);
             }
         }
 
@@ -953,15 +953,15 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.JMHIHNLBMOK(10 * 30 - 319);
+                value.Cache(10 * 30 - 319);
             }
         }
-        internal void SyncFrameQueue(IBFHJBMNINN context)
+        internal void SyncFrameQueue(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.ANCNFEAIJDJ(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         public void BlendSplineShift(Spline from, Spline to, float t)
@@ -973,16 +973,16 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.FMCMBMFEMJI(frame);
-            to.CHNIMJAKKAP(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
 
-        internal void SyncFrameSlot(IBFHJBMNINN context)
+        internal void SyncFrameSlot(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.HJAFEJEEMIA(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
         /// <summary>
@@ -1000,8 +1000,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.ALFMCPHNANL(frame);
-            to.MKGBLNJDDCC(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // 105 - 28 = 77, so indices 0 to 76 are written.
             for (int i = 0; i < 105 - 28; i++)
@@ -1015,7 +1015,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.ALFMCPHNANL(142);
+                value.Cache(142);
             }
         }
 
@@ -1023,7 +1023,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.JDKKBGDGJPK(-190);
+                value.Cache(-190);
             }
         }
         /// <summary>
@@ -1041,8 +1041,8 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.ANCNFEAIJDJ(frame);
-            to.CHNIMJAKKAP(frame);
+            from.Cache(frame);
+            to.Cache(frame);
 
             // 187 - 66 = 121, so indices 0 to 120 are written.
             for (int i = 0; i < 187 - 66; i++)
@@ -1065,15 +1065,15 @@ namespace UnityEngine.Rendering.PostProcessing
             }
 
             int frame = Time.renderedFrameCount;
-            from.JMHIHNLBMOK(frame);
-            to.MHLPBIGAMGI(frame);
+            from.Cache(frame);
+            to.Cache(frame);
         }
-        internal void SyncFrameTick(IBFHJBMNINN context)
+        internal void SyncFrameTick(ParameterOverride parameter)
         {
-            base.ApplyFrameOverride(context);
+            base.ApplyFrameOverride(parameter);
             if (value != null)
             {
-                value.JDKKBGDGJPK(Time.renderedFrameCount);
+                value.Cache(Time.renderedFrameCount);
             }
         }
 
@@ -1084,7 +1084,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.NBLEGOCELNO(110 - 51);
+                value.Cache(110 - 51);
             }
         }
 
@@ -1092,7 +1092,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.BPCKLAPOKGL(171);
+                value.Cache(171);
             }
         }
 
@@ -1100,7 +1100,7 @@ namespace UnityEngine.Rendering.PostProcessing
         {
             if (value != null)
             {
-                value.BPCKLAPOKGL(-143);
+                value.Cache(-143);
             }
         }
     }
