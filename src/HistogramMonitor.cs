@@ -65,11 +65,11 @@ namespace UnityEngine.Rendering.PostProcessing
             var sheet = context.propertySheets.Get(context.resources.shaders.gammaHistogram);
             sheet.properties.SetVector(ShaderIds.Size, new Vector4(width, height, 0f, 0f));
             sheet.properties.SetBuffer(ShaderIds.HistogramBuffer, m_Data);
-            BuildConfig.BlitFullscreenTriangle(cmd, BuiltinRenderTextureType.None, m_Output, sheet, 0, false);
+            BuildConfig.BlitFullscreenTriangle(cmd, BuiltinRenderTextureType.None, output, sheet, 0, false);
             cmd.EndSample("GammaHistogram");
         }
 
-        internal override bool IsSupported24(PostProcessRenderContext context)
+        internal override bool IsSupported(PostProcessRenderContext context)
         {
             // Relies on UnityEngine.Object's bool conversion, which is false when the compute
             // shader is missing.

@@ -13,14 +13,14 @@ namespace UnityEngine.Rendering.PostProcessing
 
         public bool showCurves = true;
 
-        internal override bool IsShaderAvailableA(PostProcessRenderContext context)
+        internal override bool IsSupported(PostProcessRenderContext context)
         {
             return context.resources.shaders.lightMeter && context.resources.shaders.lightMeter.isSupported;
         }
 
         internal override void RenderLightMeterMonitor(PostProcessRenderContext context)
         {
-            InitMonitorSize(width, height);
+            CheckOutput(width, height);
 
             var histogram = context.logHistogram;
 

@@ -114,15 +114,15 @@ namespace UnityEngine.Rendering.PostProcessing
 
         void DrawTexture(ref Rect rect, PostProcessMonitorBase data, bool check)
         {
-            if (!check || data.texture == null)
+            if (!check || data.output == null)
                 return;
 
-            rect.width = data.texture.width;
-            rect.height = data.texture.height;
-            GUI.DrawTexture(rect, data.texture);
+            rect.width = data.output.width;
+            rect.height = data.output.height;
+            GUI.DrawTexture(rect, data.output);
             // Lays the monitors out left to right with a 5 pixel gap; a 256 wide texture at x 5
             // puts the next one at x 266.
-            rect.x += data.texture.width + 5f;
+            rect.x += data.output.width + 5f;
         }
     }
 }

@@ -62,9 +62,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 cmd.Blit(context.destination, ShaderIds.HalfResFinalCopy);
             }
 
-            if (IsRequested(MonitorType.LightMeter) && lightMeter.IsShaderAvailableA(context))
+            if (IsRequested(MonitorType.LightMeter) && lightMeter.IsSupported(context))
                 lightMeter.RenderLightMeterMonitor(context);
-            if (IsRequested(MonitorType.Histogram) && histogram.IsSupported24(context))
+            if (IsRequested(MonitorType.Histogram) && histogram.IsSupported(context))
                 histogram.RenderHistogram(context);
             if (IsRequested(MonitorType.Waveform) && waveform.IsSupported(context))
                 waveform.RenderWaveform(context);

@@ -10,17 +10,12 @@ namespace UnityEngine.Rendering.PostProcessing
     [Serializable]
     public abstract class PostProcessMonitorBase
     {
-        protected RenderTexture m_Output;
+        RenderTexture m_Output;
 
         /// <summary>
-        /// The monitor's texture, the same as <see cref="texture"/>.
+        /// The monitor's texture.
         /// </summary>
         public RenderTexture output
-        {
-            get { return m_Output; }
-        }
-
-        public RenderTexture texture
         {
             get { return m_Output; }
         }
@@ -48,15 +43,8 @@ namespace UnityEngine.Rendering.PostProcessing
             return new RenderTexture(width, height, 0, format) { name = name };
         }
 
-        protected void InitMonitorSize(int width, int height)
-        {
-            CheckOutput(width, height);
-        }
-
         internal virtual bool IsEnabledByDefault() { return false; }
         internal virtual bool NeedsDepthTexture() { return false; }
-        internal virtual bool IsShaderAvailableA(PostProcessRenderContext context) { return false; }
-        internal virtual bool IsSupported24(PostProcessRenderContext context) { return false; }
         internal virtual bool IsSupported(PostProcessRenderContext context) { return false; }
         internal virtual void RenderLightMeterMonitor(PostProcessRenderContext context) { }
         internal virtual void RenderHistogram(PostProcessRenderContext context) { }

@@ -44,7 +44,7 @@ namespace UnityEngine.Rendering.PostProcessing
             var sheet = context.propertySheets.Get(context.resources.shaders.vectorscope);
             sheet.properties.SetVector(ShaderIds.Size, new Vector4(size, size, 0f, 0f));
             sheet.properties.SetBuffer(ShaderIds.VectorscopeBuffer, m_Data);
-            BuildConfig.BlitFullscreenTriangle(cmd, BuiltinRenderTextureType.None, m_Output, sheet, 0, false);
+            BuildConfig.BlitFullscreenTriangle(cmd, BuiltinRenderTextureType.None, output, sheet, 0, false);
             cmd.EndSample("Vectorscope");
         }
 

@@ -77,10 +77,10 @@ namespace PostProcessing.Tests
             host.gameObject.SendMessage("OnDisable");
             var debugLayer = host.layer.debugLayer;
             Assert.Empty(host.camera.GetCommandBuffers(CameraEvent.BeforeImageEffects));
-            Assert.Null(debugLayer.lightMeter.texture);
-            Assert.Null(debugLayer.histogram.texture);
-            Assert.Null(debugLayer.waveform.texture);
-            Assert.Null(debugLayer.vectorscope.texture);
+            Assert.Null(debugLayer.lightMeter.output);
+            Assert.Null(debugLayer.histogram.output);
+            Assert.Null(debugLayer.waveform.output);
+            Assert.Null(debugLayer.vectorscope.output);
             Assert.Null(debugLayer.debugOverlayTarget);
         }
     }

@@ -67,7 +67,7 @@ namespace PostProcessing.Tests
             host.Frame();
             Assert.Equal("DrawProcedural LightMeter 0 Triangles 3 1 [AUTO_EXPOSURE] _HistogramBuffer=ComputeBuffer(128x4)"
                 + " _ScaleOffsetRes=(0.055555556, 0.5, 0.001953125, 0.00390625) _Params=(0.01, 0.98999995, 1, 0.125)", host.Draw("LightMeter"));
-            Assert.Equal(512, host.layer.debugLayer.lightMeter.texture.width);
+            Assert.Equal(512, host.layer.debugLayer.lightMeter.output.width);
 
             // A disabled auto exposure does not reach the light meter; the sheet's keywords are
             // cleared each frame.

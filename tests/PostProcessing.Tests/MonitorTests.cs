@@ -29,7 +29,7 @@ namespace PostProcessing.Tests
                 "EndSample GammaHistogram",
                 "ReleaseTemporaryRT _HalfResFinalCopy"
             }, commands.Skip(copy + 4).Take(10));
-            Assert.Equal(256, host.layer.debugLayer.histogram.texture.height);
+            Assert.Equal(256, host.layer.debugLayer.histogram.output.height);
 
             // Neither requested nor supported: no monitor pass and no half-resolution copy.
             host.debug.histogram = false;
@@ -54,14 +54,14 @@ namespace PostProcessing.Tests
             Assert.Contains("Blit _HalfResFinalCopy _WaveformSource", commands);
             Assert.Contains("DispatchCompute Waveform KWaveformGather 455 1 1", commands);
             Assert.Contains("DrawProcedural Waveform 0 Triangles 3 1 [] _Params=(455, 256, 0.12, 0) _WaveformBuffer=ComputeBuffer(116480x16)", commands);
-            Assert.Equal(455, waveform.texture.width);
+            Assert.Equal(455, waveform.output.width);
 
             // A narrower frame makes a narrower output but keeps the larger buffer.
             host.camera.pixelWidth = 1280;
             host.Frame(2);
             Assert.Contains("DispatchCompute Waveform KWaveformGather 303 1 1", host.Commands());
             Assert.Contains("SetComputeBufferParam Waveform KWaveformClear _WaveformBuffer ComputeBuffer(116480x16)", host.Commands());
-            Assert.Equal(303, waveform.texture.width);
+            Assert.Equal(303, waveform.output.width);
 
             host.camera.pixelWidth = 3840;
             host.Frame(3);
@@ -83,7 +83,7 @@ namespace PostProcessing.Tests
             Assert.Contains("SetComputeTextureParam Vectorscope KVectorscopeGather _Source _HalfResFinalCopy", commands);
             Assert.Contains("DrawProcedural Vectorscope 0 Triangles 3 1 [] _Size=(256, 256, 0, 0) _VectorscopeBuffer=ComputeBuffer(65536x4)", commands);
             Assert.True(commands.IndexOf("ReleaseTemporaryRT _HalfResFinalCopy") > gather);
-            Assert.Equal(256, host.layer.debugLayer.vectorscope.texture.width);
+            Assert.Equal(256, host.layer.debugLayer.vectorscope.output.width);
         }
     }
 }
