@@ -5,12 +5,12 @@ namespace UnityEngine.Rendering.PostProcessing
         public override void Render(PostProcessRenderContext context)
         {
             var sheet = context.uberSheet;
-            sheet.EnableKeyword(ChromaticAberrationSettings.fastMode.value ? "CHROMATIC_ABERRATION_LOW" : "CHROMATIC_ABERRATION");
-            sheet.properties.SetFloat(ShaderIds.ChromaticAberrationAmount, ChromaticAberrationSettings.intensity.value);
+            sheet.EnableKeyword(settings.fastMode.value ? "CHROMATIC_ABERRATION_LOW" : "CHROMATIC_ABERRATION");
+            sheet.properties.SetFloat(ShaderIds.ChromaticAberrationAmount, settings.intensity.value);
 
             // Without a spectral LUT the shader keeps its own default hue shift.
-            if (ChromaticAberrationSettings.spectralLut.value != null)
-                sheet.properties.SetTexture(ShaderIds.ChromaticAberrationSpectralLut, ChromaticAberrationSettings.spectralLut.value);
+            if (settings.spectralLut.value != null)
+                sheet.properties.SetTexture(ShaderIds.ChromaticAberrationSpectralLut, settings.spectralLut.value);
         }
     }
 }

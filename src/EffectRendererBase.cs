@@ -5,7 +5,7 @@ namespace UnityEngine.Rendering.PostProcessing
     /// </summary>
     public abstract class EffectRendererBase
     {
-        internal PostProcessEffectSettings settings;
+        internal abstract void SetSettings(PostProcessEffectSettings settings);
 
         public abstract void Render(PostProcessRenderContext context);
     }
@@ -17,11 +17,13 @@ namespace UnityEngine.Rendering.PostProcessing
         where T : PostProcessEffectSettings
     {
         /// <summary>
-        /// The settings being rendered; every renderer reads them under this name.
+        /// The settings being rendered.
         /// </summary>
-        public T ChromaticAberrationSettings
+        public T settings { get; private set; }
+
+        internal override void SetSettings(PostProcessEffectSettings settings)
         {
-            get { return (T)settings; }
+            this.settings = (T)settings;
         }
     }
 }

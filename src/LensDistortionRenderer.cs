@@ -4,21 +4,17 @@ namespace UnityEngine.Rendering.PostProcessing
 {
     public sealed class LensDistortionRenderer : EffectRendererBase<LensDistortion>
     {
-        public LensDistortionRenderer()
-        {
-        }
-
         public override void Render(PostProcessRenderContext context)
         {
-            MaterialPropertySheet objectAssetsLogicAsset = context.uberSheet;
-            float t23 = 1.6f * Math.Max(Mathf.Abs(ChromaticAberrationSettings.intensity.value), 1f);
-            float t29 = 0.017453292f * Math.Min(160f, t23);
-            float num = 2f * Mathf.Tan(t29 * 0.5f);
-            Vector4 rotation = new Vector4(ChromaticAberrationSettings.centerX.value, ChromaticAberrationSettings.centerY.value, Mathf.Max(ChromaticAberrationSettings.intensityX.value, 0.0001f), Mathf.Max(ChromaticAberrationSettings.intensityY.value, 0.0001f));
-            Vector4 parameters = new Vector4((!(ChromaticAberrationSettings.intensity.value >= 0f)) ? (1f / t29) : t29, num, 1f / ChromaticAberrationSettings.scale.value, ChromaticAberrationSettings.intensity.value);
-            objectAssetsLogicAsset.EnableKeyword("DISTORT");
-            objectAssetsLogicAsset.properties.SetVector(ShaderIds.DistortionCenterScale, rotation);
-            objectAssetsLogicAsset.properties.SetVector(ShaderIds.DistortionAmount, parameters);
+            MaterialPropertySheet sheet = context.uberSheet;
+            float amount = 1.6f * Math.Max(Mathf.Abs(settings.intensity.value), 1f);
+            float theta = Mathf.Deg2Rad * Math.Min(160f, amount);
+            float twoTanHalfTheta = 2f * Mathf.Tan(theta * 0.5f);
+            Vector4 centerScale = new Vector4(settings.centerX.value, settings.centerY.value, Mathf.Max(settings.intensityX.value, 0.0001f), Mathf.Max(settings.intensityY.value, 0.0001f));
+            Vector4 parameters = new Vector4(settings.intensity.value >= 0f ? theta : 1f / theta, twoTanHalfTheta, 1f / settings.scale.value, settings.intensity.value);
+            sheet.EnableKeyword("DISTORT");
+            sheet.properties.SetVector(ShaderIds.DistortionCenterScale, centerScale);
+            sheet.properties.SetVector(ShaderIds.DistortionAmount, parameters);
         }
     }
 }

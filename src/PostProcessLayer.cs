@@ -119,7 +119,7 @@ namespace UnityEngine.Rendering.PostProcessing
                 m_Renderers.Add(rendererType, renderer);
             }
 
-            renderer.settings = settings;
+            renderer.SetSettings(settings);
             return renderer;
         }
     }

@@ -4,7 +4,6 @@ namespace UnityEngine.Rendering.PostProcessing
     {
         public override void Render(PostProcessRenderContext context)
         {
-            var settings = ChromaticAberrationSettings;
             var sheet = context.uberSheet;
             var color = settings.color.value;
             sheet.EnableKeyword("VIGNETTE");

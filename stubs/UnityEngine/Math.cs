@@ -7,6 +7,8 @@ namespace UnityEngine
 {
     public static class Mathf
     {
+        public const float Deg2Rad = (float)(Math.PI / 180.0);
+
         public static float Abs(float f)
         {
             return Math.Abs(f);
