@@ -14,14 +14,6 @@ namespace UnityEngine.Rendering.PostProcessing
 
         public static bool isLinearColorSpace = true;
 
-        /// <summary>
-        /// The VR switch, under the name the effects' checks read.
-        /// </summary>
-        public static bool IsEnabled
-        {
-            get { return isVREnabled; }
-        }
-
         public static float Exp2(float x)
         {
             return Mathf.Pow(2f, x);

@@ -16,7 +16,7 @@ namespace UnityEngine.Rendering.PostProcessing
 
         public ComputeBuffer HistogramBuffer { get; private set; }
 
-        public void RecordExposurePass13(PostProcessRenderContext context)
+        public void RecordExposurePass(PostProcessRenderContext context)
         {
             // Buffer and group sizes are set once, on first use or after Release.
             if (HistogramBuffer == null)
@@ -26,7 +26,7 @@ namespace UnityEngine.Rendering.PostProcessing
                 HistogramBuffer = new ComputeBuffer(k_HistogramBins, sizeof(uint));
             }
 
-            var size = ComputeDispatchParams06(context);
+            var size = ComputeDispatchParams(context);
             var shader = context.resources.computeShaders.exposureHistogram;
             var cmd = context.command;
             cmd.BeginSample("LogHistogram");
@@ -50,7 +50,7 @@ namespace UnityEngine.Rendering.PostProcessing
             cmd.EndSample("LogHistogram");
         }
 
-        public Vector4 ComputeDispatchParams06(PostProcessRenderContext context)
+        public Vector4 ComputeDispatchParams(PostProcessRenderContext context)
         {
             // Range 18 matches LogMaximum minus LogMinimum; offset 9/18=0.5 shifts log2 brightness
             // -9..9 into 0..1, so scale and offset must change with those constants.

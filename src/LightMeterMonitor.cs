@@ -29,7 +29,7 @@ namespace UnityEngine.Rendering.PostProcessing
             // first.
             sheet.ClearKeywords();
             sheet.properties.SetBuffer(ShaderIds.HistogramBuffer, histogram.HistogramBuffer);
-            var pixelCoordCorrectionScaleOffset = histogram.ComputeDispatchParams06(context);
+            var pixelCoordCorrectionScaleOffset = histogram.ComputeDispatchParams(context);
             // The z and w components are overwritten with the reciprocal monitor size, for example
             // 1/512 and 1/256 at the defaults.
             pixelCoordCorrectionScaleOffset.z = 1f / this.width;

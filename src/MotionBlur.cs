@@ -18,7 +18,7 @@ namespace UnityEngine.Rendering.PostProcessing
         [Tooltip("The amount of sample points, which affects quality and performances."), Range(4, 32)]
         public IntParameter sampleCount = new IntParameter { value = 10 };
 
-        public override bool ShouldApplyBlur02(PostProcessRenderContext context)
+        public override bool ShouldApplyBlur(PostProcessRenderContext context)
         {
             // Every check must pass for the blur to run; a shutter angle of exactly zero skips it,
             // even when enabled.
@@ -26,7 +26,7 @@ namespace UnityEngine.Rendering.PostProcessing
                 && shutterAngle.value > 0f
                 && SystemInfo.supportsMotionVectors
                 && RenderTextureSupport.IsSupported(RenderTextureFormat.RGHalf)
-                && !BuildConfig.IsEnabled;
+                && !BuildConfig.isVREnabled;
         }
     }
 }

@@ -44,7 +44,7 @@ namespace UnityEngine.Rendering.PostProcessing
         public virtual bool IsEnabledAndIntensityAbove1129(PostProcessRenderContext context) { return enabled.value; }
         public virtual bool IsEnabledAndIntensityAbove0(PostProcessRenderContext context) { return enabled.value; }
         public virtual bool IsEnabledAndIntensityAbove1246(PostProcessRenderContext context) { return enabled.value; }
-        public virtual bool ShouldApplyBlur02(PostProcessRenderContext context) { return enabled.value; }
+        public virtual bool ShouldApplyBlur(PostProcessRenderContext context) { return enabled.value; }
         public virtual bool IsDisabledOrCircularSkipA(PostProcessRenderContext context) { return !enabled.value; }
         public virtual bool IsDisabledOrCircularSkipB(PostProcessRenderContext context) { return !enabled.value; }
         public virtual bool IsEnabledMaskedGateA(PostProcessRenderContext context) { return enabled.value; }

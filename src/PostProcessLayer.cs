@@ -80,7 +80,7 @@ namespace UnityEngine.Rendering.PostProcessing
             BuildConfig.BlitFullscreenTriangle(m_Command, context.source, context.destination, context.uberSheet, 0, false);
 
             if (debugLayer.IsRequested(MonitorType.LightMeter))
-                m_LogHistogram.RecordExposurePass13(context);
+                m_LogHistogram.RecordExposurePass(context);
 
             debugLayer.Render(context);
             m_Command.ReleaseTemporaryRT(ShaderIds.SourceCopy);
@@ -99,7 +99,7 @@ namespace UnityEngine.Rendering.PostProcessing
                 case Vignette vignette:
                     return vignette.IsEnabledZeroGateA(context);
                 case MotionBlur motionBlur:
-                    return motionBlur.ShouldApplyBlur02(context);
+                    return motionBlur.ShouldApplyBlur(context);
                 default:
                     return settings.enabled.value;
             }

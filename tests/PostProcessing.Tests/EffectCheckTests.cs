@@ -79,27 +79,27 @@ namespace PostProcessing.Tests
         {
             Host.ResetEngineSwitches();
             var blur = new MotionBlur();
-            Assert.True(blur.ShouldApplyBlur02(null));
+            Assert.True(blur.ShouldApplyBlur(null));
 
             blur.shutterAngle.value = 0f;
-            Assert.False(blur.ShouldApplyBlur02(null));
+            Assert.False(blur.ShouldApplyBlur(null));
             blur.shutterAngle.value = 270f;
             blur.enabled.value = false;
-            Assert.False(blur.ShouldApplyBlur02(null));
+            Assert.False(blur.ShouldApplyBlur(null));
             blur.enabled.value = true;
 
             SystemInfo.supportsMotionVectors = false;
-            Assert.False(blur.ShouldApplyBlur02(null));
+            Assert.False(blur.ShouldApplyBlur(null));
             SystemInfo.supportsMotionVectors = true;
 
             SystemInfo.unsupportedRenderTextureFormats.Add(RenderTextureFormat.RGHalf);
-            Assert.False(blur.ShouldApplyBlur02(null));
+            Assert.False(blur.ShouldApplyBlur(null));
             SystemInfo.unsupportedRenderTextureFormats.Clear();
 
             BuildConfig.isVREnabled = true;
-            Assert.False(blur.ShouldApplyBlur02(null));
+            Assert.False(blur.ShouldApplyBlur(null));
             BuildConfig.isVREnabled = false;
-            Assert.True(blur.ShouldApplyBlur02(null));
+            Assert.True(blur.ShouldApplyBlur(null));
         }
     }
 }

@@ -41,16 +41,16 @@ namespace PostProcessing.Tests
             var exposure = new HistogramExposureEffect();
             var context = new PostProcessRenderContext { width = 1920, height = 1080, command = new CommandBuffer(), resources = new PostProcessResources() };
 
-            exposure.RecordExposurePass13(context);
+            exposure.RecordExposurePass(context);
             var buffer = exposure.HistogramBuffer;
             BuildConfig.UseSmallThreadGroups = true;
-            exposure.RecordExposurePass13(context);
+            exposure.RecordExposurePass(context);
             Assert.Same(buffer, exposure.HistogramBuffer);
             Assert.Equal("DispatchCompute ExposureHistogram KEyeHistogram 60 34 1", context.command.commands.Last(c => c.StartsWith("Dispatch")));
 
             exposure.Release();
             Assert.Null(exposure.HistogramBuffer);
-            exposure.RecordExposurePass13(context);
+            exposure.RecordExposurePass(context);
             Assert.NotSame(buffer, exposure.HistogramBuffer);
             Assert.Equal("DispatchCompute ExposureHistogram KEyeHistogram 60 68 1", context.command.commands.Last(c => c.StartsWith("Dispatch")));
             BuildConfig.UseSmallThreadGroups = false;
