@@ -52,11 +52,11 @@ namespace UnityEngine.Rendering.PostProcessing
 
         public Vector4 ComputeDispatchParams(PostProcessRenderContext context)
         {
-            // Range 18 matches LogMaximum minus LogMinimum; offset 9/18=0.5 shifts log2 brightness
-            // -9..9 into 0..1, so scale and offset must change with those constants.
-            float range = 18f;
+            // Scale and offset map log2 brightness from LogMinimum..LogMaximum into 0..1; for -9..9
+            // the scale is 1/18 and the offset 9/18 = 0.5.
+            float range = LogMaximum - LogMinimum;
             float scale = 1f / range;
-            float offset = 9f * scale;
+            float offset = -LogMinimum * scale;
 
             return new Vector4(scale, offset, context.width, context.height);
         }

@@ -50,17 +50,17 @@ namespace UnityEngine.Rendering.PostProcessing
             int kernel = compute.FindKernel("KHistogramClear");
             cmd.SetComputeBufferParam(compute, kernel, "_HistogramBuffer", m_Data);
             // 256 bins split into 16 thread groups, so 16 bins per group.
-            cmd.DispatchCompute(compute, kernel, Mathf.CeilToInt(k_NumBins / 16), 1, 1);
+            cmd.DispatchCompute(compute, kernel, Mathf.CeilToInt(k_NumBins / k_ThreadGroupSizeX), 1, 1);
             // Gather
             kernel = compute.FindKernel("KHistogramGather");
             // The gather reads a half-resolution copy, so it covers half the frame size. For
-            // 1920x1080 that is 960x540, and line 57 dispatches 60 x 34 groups (540/16 = 33.75,
+            // 1920x1080 that is 960x540, and the dispatch below makes 60 x 34 groups (540/16 = 33.75,
             // rounded up). z flags VR; w is the channel index.
-            var scaleOffsetRes = new Vector4(context.width / 2, context.height / 2, BuildConfig.isVREnabled ? 1f : 0f, (int)channel);
-            cmd.SetComputeVectorParam(compute, "_Params", scaleOffsetRes);
+            var parameters = new Vector4(context.width / 2, context.height / 2, BuildConfig.isVREnabled ? 1f : 0f, (int)channel);
+            cmd.SetComputeVectorParam(compute, "_Params", parameters);
             cmd.SetComputeTextureParam(compute, kernel, "_Source", ShaderIds.HalfResFinalCopy);
             cmd.SetComputeBufferParam(compute, kernel, "_HistogramBuffer", m_Data);
-            cmd.DispatchCompute(compute, kernel, Mathf.CeilToInt(scaleOffsetRes.x / (float)k_ThreadGroupSizeX), Mathf.CeilToInt(scaleOffsetRes.y / (float)k_ThreadGroupSizeY), 1);
+            cmd.DispatchCompute(compute, kernel, Mathf.CeilToInt(parameters.x / k_ThreadGroupSizeX), Mathf.CeilToInt(parameters.y / k_ThreadGroupSizeY), 1);
             // Display
             var sheet = context.propertySheets.Get(context.resources.shaders.gammaHistogram);
             sheet.properties.SetVector(ShaderIds.Size, new Vector4(width, height, 0f, 0f));

@@ -16,7 +16,7 @@ namespace UnityEngine.Rendering.PostProcessing
 
         internal override bool IsSupported(PostProcessRenderContext context)
         {
-            return (bool)context.resources.computeShaders.waveform;
+            return context.resources.computeShaders.waveform;
         }
 
         internal override void RenderWaveform(PostProcessRenderContext context)
@@ -53,7 +53,7 @@ namespace UnityEngine.Rendering.PostProcessing
                 var kernel = compute.FindKernel("KWaveformClear");
                 cmd.SetComputeBufferParam(compute, kernel, "_WaveformBuffer", m_Data);
                 cmd.SetComputeVectorParam(compute, "_Params", parameters);
-                cmd.DispatchCompute(compute, kernel, Mathf.CeilToInt(w / 16f), Mathf.CeilToInt(height / 16f), 1);
+                cmd.DispatchCompute(compute, kernel, Mathf.CeilToInt(w / (float)k_ThreadGroupSizeX), Mathf.CeilToInt(height / (float)k_ThreadGroupSizeY), 1);
             }
 
             {
