@@ -12,19 +12,19 @@ namespace UnityEngine.Rendering.PostProcessing
         /// Runs the base frame override first, then refreshes the stored curve for the current
         /// rendered frame. When no curve is stored, only the base step runs.
         /// </summary>
-        internal void SyncFrameAnchor(ParameterOverride parameter)
+        internal void SyncFrameAnchor(ParameterOverride context)
         {
             // The base step always runs, whether or not a curve is stored.
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
             }
         }
 
-        internal void SyncFrameTimer(ParameterOverride parameter)
+        internal void SyncFrameTimer(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -42,9 +42,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.Cache(48 * 3 - 155);
             }
         }
-        internal void SyncFrameCounter(ParameterOverride parameter)
+        internal void SyncFrameCounter(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -73,9 +73,9 @@ namespace UnityEngine.Rendering.PostProcessing
             to.Cache(frame);
         }
 
-        internal void SyncFrameCursor(ParameterOverride parameter)
+        internal void SyncFrameCursor(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -124,9 +124,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.Cache(54 + 33);
             }
         }
-        internal void SyncFrameMarker(ParameterOverride parameter)
+        internal void SyncFrameMarker(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -143,9 +143,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.Cache(37 + 45);
             }
         }
-        internal void SyncFrameGate(ParameterOverride parameter)
+        internal void SyncFrameGate(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -167,18 +167,18 @@ namespace UnityEngine.Rendering.PostProcessing
             from.Cache(frame);
             to.Cache(frame);
         }
-        internal void SyncFrameHold(ParameterOverride parameter)
+        internal void SyncFrameHold(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
             }
         }
 
-        internal void SyncFrameIndex(ParameterOverride parameter)
+        internal void SyncFrameIndex(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -214,9 +214,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFrameJoin(ParameterOverride parameter)
+        internal void SyncFrameJoin(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -336,9 +336,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFrameLatch(ParameterOverride parameter)
+        internal void SyncFrameLatch(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -375,9 +375,9 @@ namespace UnityEngine.Rendering.PostProcessing
             from.Cache(frame);
             to.Cache(frame);
         }
-        internal void SyncFrameOmega(ParameterOverride parameter)
+        internal void SyncFrameOmega(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -396,9 +396,9 @@ namespace UnityEngine.Rendering.PostProcessing
             to.Cache(frame);
         }
 
-        internal void SyncFramePi(ParameterOverride parameter)
+        internal void SyncFramePi(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -416,9 +416,9 @@ namespace UnityEngine.Rendering.PostProcessing
             from.Cache(frame);
             to.Cache(frame);
         }
-        internal void SyncFrameRho(ParameterOverride parameter)
+        internal void SyncFrameRho(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -473,9 +473,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFramePhi(ParameterOverride parameter)
+        internal void SyncFramePhi(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -497,9 +497,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.Cache(-57);
             }
         }
-        internal void SyncFrameOmegaTwo(ParameterOverride parameter)
+        internal void SyncFrameOmegaTwo(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -543,18 +543,18 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFrameSpan(ParameterOverride parameter)
+        internal void SyncFrameSpan(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
             }
         }
 
-        internal void SyncFrameRun(ParameterOverride parameter)
+        internal void SyncFrameRun(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -636,9 +636,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.Cache(-69);
             }
         }
-        internal void SyncFrameStep(ParameterOverride parameter)
+        internal void SyncFrameStep(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -697,18 +697,18 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.cachedData[i] = fromValue + (toValue - fromValue) * t;
             }
         }
-        internal void SyncFrameTrack(ParameterOverride parameter)
+        internal void SyncFrameTrack(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
             }
         }
 
-        internal void SyncFrameSeal(ParameterOverride parameter)
+        internal void SyncFrameSeal(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -730,9 +730,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.Cache(22);
             }
         }
-        internal void SyncFrameBuffer(ParameterOverride parameter)
+        internal void SyncFrameBuffer(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -763,9 +763,9 @@ namespace UnityEngine.Rendering.PostProcessing
         /// This overrides the parent member. It still runs the parent step first, and the curve is
         /// only touched when one is stored.
         /// </summary>
-        internal override void ApplyFrameOverride(ParameterOverride parameter)
+        internal override void ApplyFrameOverride(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -785,9 +785,9 @@ namespace UnityEngine.Rendering.PostProcessing
             to.Cache(frame);
         }
 
-        internal void SyncFrameVein(ParameterOverride parameter)
+        internal void SyncFrameVein(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -813,9 +813,9 @@ namespace UnityEngine.Rendering.PostProcessing
             }
         }
 
-        internal void SyncFrameRelay(ParameterOverride parameter)
+        internal void SyncFrameRelay(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -834,9 +834,9 @@ namespace UnityEngine.Rendering.PostProcessing
             from.Cache(frame);
             to.Cache(frame);
         }
-        internal void SyncFrameNode(ParameterOverride parameter)
+        internal void SyncFrameNode(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -850,9 +850,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.Cache(-45);
             }
         }
-        internal void SyncFrameLink(ParameterOverride parameter)
+        internal void SyncFrameLink(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -862,9 +862,9 @@ namespace UnityEngine.Rendering.PostProcessing
         /// This override calls base.ApplyFrameOverride, not the parent's SyncFrameCore. The
         /// parent's SyncFrameCore step does not run here.
         /// </summary>
-        internal override void SyncFrameCore(ParameterOverride parameter)
+        internal override void SyncFrameCore(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -893,9 +893,9 @@ namespace UnityEngine.Rendering.PostProcessing
             }
         }
 
-        internal void SyncFrameRing(ParameterOverride parameter)
+        internal void SyncFrameRing(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -929,9 +929,9 @@ namespace UnityEngine.Rendering.PostProcessing
             from.Cache(frame);
             to.Cache(frame);
         }
-        internal void SyncFrameAxis(ParameterOverride parameter)
+        internal void SyncFrameAxis(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -956,9 +956,9 @@ namespace UnityEngine.Rendering.PostProcessing
                 value.Cache(10 * 30 - 319);
             }
         }
-        internal void SyncFrameQueue(ParameterOverride parameter)
+        internal void SyncFrameQueue(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -977,9 +977,9 @@ namespace UnityEngine.Rendering.PostProcessing
             to.Cache(frame);
         }
 
-        internal void SyncFrameSlot(ParameterOverride parameter)
+        internal void SyncFrameSlot(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
@@ -1068,9 +1068,9 @@ namespace UnityEngine.Rendering.PostProcessing
             from.Cache(frame);
             to.Cache(frame);
         }
-        internal void SyncFrameTick(ParameterOverride parameter)
+        internal void SyncFrameTick(ParameterOverride context)
         {
-            base.ApplyFrameOverride(parameter);
+            base.ApplyFrameOverride(context);
             if (value != null)
             {
                 value.Cache(Time.renderedFrameCount);
